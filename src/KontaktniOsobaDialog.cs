@@ -58,7 +58,7 @@ namespace CrmSystems
             try
             {
 
-                foreach (Kraj k in CrmSystems.AdresaControl.NajdiVsechnyKraje())
+                foreach (Kraj k in AdresaControl.NajdiVsechnyKraje())
                 {
                     krajComboBox.Items.Add(k);
                 }
@@ -647,7 +647,7 @@ namespace CrmSystems
                 okresComboBox.BeginUpdate();
                 try
                 {
-                    foreach (Okres o in CrmSystems.AdresaControl.KrajNajdiOkresy((krajComboBox.SelectedItem as Kraj).KodKraje))
+                    foreach (Okres o in AdresaControl.KrajNajdiOkresy((krajComboBox.SelectedItem as Kraj).KodKraje))
                     {
                         okresComboBox.Items.Add(o);
                     }
@@ -683,7 +683,7 @@ namespace CrmSystems
                 obecComboBox.BeginUpdate();
                 try
                 {
-                    foreach (Obec o in CrmSystems.AdresaControl.OkresNajdiObce((okresComboBox.SelectedItem as Okres).KodOkresu))
+                    foreach (Obec o in AdresaControl.OkresNajdiObce((okresComboBox.SelectedItem as Okres).KodOkresu))
                     {
                         obecComboBox.Items.Add(o);
                     }
@@ -716,7 +716,7 @@ namespace CrmSystems
                 cobecComboBox.BeginUpdate();
                 try
                 {
-                    foreach (CObce c in CrmSystems.AdresaControl.ObecNajdiCObce((obecComboBox.SelectedItem as Obec).KodObce))
+                    foreach (CObce c in AdresaControl.ObecNajdiCObce((obecComboBox.SelectedItem as Obec).KodObce))
                     {
                         cobecComboBox.Items.Add(c);
                     }
@@ -747,7 +747,7 @@ namespace CrmSystems
                 pscComboBox.BeginUpdate();
                 try
                 {
-                    foreach (Psc p in CrmSystems.AdresaControl.CObceNajdiPsc((cobecComboBox.SelectedItem as CObce).KodCObce))
+                    foreach (Psc p in AdresaControl.CObceNajdiPsc((cobecComboBox.SelectedItem as CObce).KodCObce))
                     {
                         pscComboBox.Items.Add(p);
                     }
