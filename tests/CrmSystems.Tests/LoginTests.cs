@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace CrmSystems.Tests
@@ -5,13 +6,31 @@ namespace CrmSystems.Tests
     public class LoginTests
     {
         [Fact]
-        public void FirstAccountLogsIn()
+        [Trait("Server", "none")]
+        public void WithoutServerTheConnectionTestFails()
+        {
+            Assert.False(MSSqlSingleton.TestSpojeni());
+        }
+
+        [Fact]
+        public void FirstAccountLogsInAndWrongPasswordDoesNot()
         {
             Assert.True(MSSqlSingleton.TestSpojeni());
-            Zamestnanec z = ZamestnanecControl.Prihlaseni("admin", "admin");
+
+            LoginWindow lw = new LoginWindow();
+            lw.Show();
+            Pomoc.Prvek<TextBox>(lw, "jmenoTextBox").Text = "ADMIN";
+            Pomoc.Prvek<TextBox>(lw, "hesloTextBox").Text = "admin";
+            Pomoc.Zavri(lw, DialogResult.OK);
+
+            Zamestnanec z = ZamestnanecControl.Prihlaseni(lw.jmeno, lw.heslo);
             Assert.NotNull(z);
+            Assert.Equal("admin", z.Login);
             Assert.Equal(1, z.RoleID);
-            Assert.Null(ZamestnanecControl.Prihlaseni("admin", "spatne"));
+            Assert.Equal(ZamestnanecControl.HashMD5("admin"), z.Password);
+
+            Assert.Null(ZamestnanecControl.Prihlaseni("admin", "Admin"));
+            Assert.Null(ZamestnanecControl.Prihlaseni("nikdo", "admin"));
         }
     }
 }

@@ -1,0 +1,152 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CrmSystems.Tests
+{
+    public class ObchodniPripadTests
+    {
+        static Produkt NovyProdukt(string nazev, float cena)
+        {
+            Produkt p = new Produkt();
+            p.Nazev = nazev;
+            p.Cena = cena;
+            p.DodaniDny = 3;
+            ProduktControl.PridejProdukt(p);
+            return ProduktControl.NajdiProdukty(nazev)[0];
+        }
+
+        // Adds a case through the dialog as the main window's "Přidat" does.
+        static int PridejPripad(int zamestnanec, Zakaznik zakaznik, int stav, params object[] produktyAMnozstvi)
+        {
+            using (ObchodniPripadDialog dlg = new ObchodniPripadDialog())
+            {
+                dlg.produkty = new ProduktPrilezitost[0];
+                dlg.Show();
+                Pomoc.Vyber<Zakaznik>(dlg, "zakaznikComboBox", z => z.ZakaznikID == zakaznik.ZakaznikID);
+                Pomoc.Vyber<Stav>(dlg, "stavComboBox", s => s.StavID == stav);
+                for (int i = 0; i < produktyAMnozstvi.Length; i += 2)
+                {
+                    Produkt p = (Produkt)produktyAMnozstvi[i];
+                    Pomoc.Vyber<Produkt>(dlg, "produktComboBox", x => x.ProduktID == p.ProduktID);
+                    Pomoc.Prvek<TextBox>(dlg, "mnozstviTextBox").Text = produktyAMnozstvi[i + 1].ToString();
+                    Pomoc.Zavolej(dlg, "pridatProduktButton_Click", null, EventArgs.Empty);
+                }
+                Pomoc.Zavri(dlg, DialogResult.OK);
+                dlg.obchPripad.ZamestnanecID = zamestnanec;
+                ObchodniPripadControl.PridejObchodniPripad(dlg.obchPripad, dlg.produkty);
+            }
+            return ObchodniPripadControl.NajdiObchodniPripad(zamestnanec, 0, zakaznik.ZakaznikID)[0].ObchodniPripadID;
+        }
+
+        [Fact]
+        public void CaseWithProductsIsAddedListedAndValued()
+        {
+            Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Pripad"), 0);
+            Produkt a = NovyProdukt(Pomoc.Jmeno("A"), 150);
+            Produkt b = NovyProdukt(Pomoc.Jmeno("B"), 99.5f);
+
+            // The same product added twice raises its quantity: 2 x 150 + 1 x 99.5.
+            int id = PridejPripad(1, zak, 2, a, 1, b, 1, a, 1);
+
+            ObchodniPripad pripad = ObchodniPripadControl.NajdiObchodniPripad(id);
+            Assert.Equal(399.5f, pripad.Hodnota);
+            Assert.Equal(zak.Nazev, pripad.ZakaznikName);
+            Assert.Equal("čeká na podpis", pripad.StavText);
+            Assert.Equal("Systému Správce", pripad.ZamestnanecName);
+            Assert.Equal(1900, pripad.DatumPodpisu.Year);
+            Assert.Equal(DateTime.Now.Date, pripad.DatumVlozeni.Date);
+            ProduktPrilezitost[] produkty = ObchodniPripadControl.NajdiObchodniPripadProdukty(id);
+            Assert.Equal(2, produkty.Length);
+            Assert.Equal(2, Array.Find(produkty, p => p.Produkt.ProduktID == a.ProduktID).Mnozstvi);
+
+            // The main window lists the user's own cases with their value.
+            using (CrmSystems okno = new CrmSystems(ZamestnanecControl.Prihlaseni("admin", "admin")))
+            {
+                okno.Show();
+                ListView seznam = Pomoc.Prvek<ListView>(okno, "obchodniPripadyListView");
+                ListViewItem radek = null;
+                foreach (ListViewItem item in seznam.Items)
+                    if (item.SubItems[0].Text == id.ToString())
+                        radek = item;
+                Assert.NotNull(radek);
+                Assert.Equal(399.5f.ToString(), radek.SubItems[5].Text);
+            }
+        }
+
+        [Fact]
+        public void FiltersByEmployeeStateAndCustomer()
+        {
+            Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Filtr"), 0);
+            int cekajici = PridejPripad(1, zak, 2);
+            int vyhrany = PridejPripad(1, zak, 4);
+
+            ObchodniPripad[] vsechny = ObchodniPripadControl.NajdiObchodniPripad(0, 0, zak.ZakaznikID);
+            Assert.Equal(2, vsechny.Length);
+            // Newest first.
+            Assert.Equal(vyhrany, vsechny[0].ObchodniPripadID);
+
+            ObchodniPripad[] vyhrane = ObchodniPripadControl.NajdiObchodniPripad(1, 4, zak.ZakaznikID);
+            Assert.Single(vyhrane);
+            Assert.Equal(vyhrany, vyhrane[0].ObchodniPripadID);
+            Assert.Empty(ObchodniPripadControl.NajdiObchodniPripad(999, 0, zak.ZakaznikID));
+            Assert.Equal(0f, vyhrane[0].Hodnota);
+        }
+
+        [Fact]
+        public void EditingSetsTheSigningDateByState()
+        {
+            Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Uprava"), 0);
+            Zakaznik jiny = Pomoc.NovyZakaznik(Pomoc.Jmeno("Jiny"), 0);
+            int id = PridejPripad(1, zak, 2);
+
+            Uprav(id, jiny, 4, "podepsáno");
+            ObchodniPripad pripad = ObchodniPripadControl.NajdiObchodniPripad(id);
+            Assert.Equal(4, pripad.StavID);
+            Assert.Equal(jiny.ZakaznikID, pripad.ZakaznikID);
+            Assert.Equal("podepsáno", pripad.Poznamka);
+            Assert.Equal(DateTime.Now.Date, pripad.DatumPodpisu.Date);
+
+            // Back to "čeká na podpis": the signing date is cleared.
+            Uprav(id, jiny, 2, "znovu");
+            Assert.Equal(1900, ObchodniPripadControl.NajdiObchodniPripad(id).DatumPodpisu.Year);
+        }
+
+        static void Uprav(int id, Zakaznik zakaznik, int stav, string poznamka)
+        {
+            using (ObchodniPripadDialog dlg = new ObchodniPripadDialog())
+            {
+                dlg.obchPripad = ObchodniPripadControl.NajdiObchodniPripad(id);
+                dlg.produkty = ObchodniPripadControl.NajdiObchodniPripadProdukty(id);
+                dlg.Show();
+                Pomoc.Vyber<Zakaznik>(dlg, "zakaznikComboBox", z => z.ZakaznikID == zakaznik.ZakaznikID);
+                Pomoc.Vyber<Stav>(dlg, "stavComboBox", s => s.StavID == stav);
+                Pomoc.Prvek<TextBox>(dlg, "poznamkaTextBox").Text = poznamka;
+                Pomoc.Zavri(dlg, DialogResult.OK);
+                ObchodniPripadControl.UlozObchodniPripad(dlg.obchPripad);
+            }
+        }
+
+        [Fact]
+        public void ListedCasesAreExportedToXml()
+        {
+            Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Export"), 0);
+            PridejPripad(1, zak, 2);
+            PridejPripad(1, zak, 3);
+
+            string soubor = Path.GetTempFileName();
+            InputOutputControl.UlozXML(soubor, Database.PrilezitostNajdiXML("%", "3", zak.ZakaznikID.ToString()));
+
+            DataSet ds = new DataSet();
+            ds.ReadXml(soubor);
+            Assert.Equal("CrmSystems", ds.DataSetName);
+            DataTable t = ds.Tables["Prilezitosti"];
+            Assert.Single(t.Rows);
+            Assert.Equal("uzavřen - nevyhrán", t.Rows[0]["Nazev"]);
+            Assert.Equal(typeof(DateTime), t.Columns["Datum_podpisu"].DataType);
+            File.Delete(soubor);
+        }
+    }
+}
