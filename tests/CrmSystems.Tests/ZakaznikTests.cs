@@ -62,7 +62,7 @@ namespace CrmSystems.Tests
                     Adresa(f, 116, 3702, 582786, 411752, 60200);
                     Pomoc.Zavri(f, DialogResult.OK);
                 });
-                ZakaznikAdresa upraveny = Filtr(okno, "", "", "Jihomoravský", "Brno")[0];
+                ZakaznikAdresa upraveny = Filtr(okno, nazev, "", "Jihomoravský", "Brno")[0];
                 Assert.Equal(zak.ZakaznikID, upraveny.ZakaznikID);
                 Assert.Equal(zak.AdresaID, upraveny.AdresaID);
                 Assert.Equal(60200, upraveny.PSC);
