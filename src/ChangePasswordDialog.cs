@@ -26,6 +26,10 @@ namespace CrmSystems
 
         private void InitializeComponent()
         {
+            // SetPasswordDialog is already laid out at the screen font's scale (it was designed at
+            // 6x13); its rows move down by one row and the new row gets the same scale.
+            System.Drawing.SizeF skala = new System.Drawing.SizeF(this.AutoScaleDimensions.Width / 6F, this.AutoScaleDimensions.Height / 13F);
+            int posun = (int)(27 * skala.Height);
             this.stareHesloLabel = new System.Windows.Forms.Label();
             this.stareHesloTextBox = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
@@ -33,7 +37,7 @@ namespace CrmSystems
             // posun prvků SetPasswordDialogu níže
             // 
             foreach (Control c in this.Controls)
-                c.Top += 27;
+                c.Top += posun;
             // 
             // stareHesloLabel
             // 
@@ -55,7 +59,9 @@ namespace CrmSystems
             // 
             // ChangePasswordDialog
             // 
-            this.ClientSize = new System.Drawing.Size(265, 177);
+            this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, this.ClientSize.Height + posun);
+            this.stareHesloLabel.Scale(skala);
+            this.stareHesloTextBox.Scale(skala);
             this.Controls.Add(this.stareHesloTextBox);
             this.Controls.Add(this.stareHesloLabel);
             this.Name = "ChangePasswordDialog";

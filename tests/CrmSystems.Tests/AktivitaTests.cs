@@ -11,21 +11,15 @@ namespace CrmSystems.Tests
             return Pomoc.NovyPripad(1, Pomoc.NovyZakaznik(Pomoc.Jmeno("Aktivity"), 0), 2);
         }
 
-        // Fills the dialog as AktivityWindow opens it; returns the activity it gives on OK.
-        static Aktivita Dialog(Aktivita aktivita, int typ, string poznamka)
+        // Fills the activity dialog as a user does.
+        static Action<Form> Dialog(int typ, string poznamka)
         {
-            using (AktivitaDialog dlg = new AktivitaDialog())
+            return f =>
             {
-                dlg.aktivita = aktivita;
-                dlg.Show();
-                ComboBox typy = Pomoc.Prvek<ComboBox>(dlg, "typComboBox");
-                foreach (AktivitaTyp t in typy.Items)
-                    if (t.TypID == typ)
-                        typy.SelectedItem = t;
-                Pomoc.Prvek<TextBox>(dlg, "poznamkaTextBox").Text = poznamka;
-                Pomoc.Zavri(dlg, DialogResult.OK);
-                return dlg.aktivita;
-            }
+                Pomoc.Vyber<AktivitaTyp>(f, "typComboBox", t => t.TypID == typ);
+                Pomoc.Napis(f, "poznamkaTextBox", poznamka);
+                Pomoc.Zavri(f, DialogResult.OK);
+            };
         }
 
         [Fact]
@@ -34,30 +28,40 @@ namespace CrmSystems.Tests
             int pripad = NovyPripad();
             int jiny = NovyPripad();
 
-            foreach (int typ in new[] { 1, 2 })
+            using (AktivityWindow okno = new AktivityWindow(pripad))
             {
-                Aktivita nova = Dialog(null, typ, "poznámka " + typ);
-                nova.ObchodniPripadID = pripad;
-                AktivitaControl.PridejAktivitu(nova);
+                okno.Show();
+                foreach (int typ in new[] { 1, 2 })
+                    Dialogy.Obsluz(() => Pomoc.Zavolej(okno, "pridatAktivituButton_Click", null, EventArgs.Empty), Dialog(typ, "poznámka " + typ));
+                Assert.Equal(new[] { "Telefonát", "Schůzka" }, Pomoc.Texty(okno, "aktivityListView", 2));
+
+                Aktivita[] aktivity = AktivitaControl.NajdiAktivitu(pripad, 0);
+                Assert.Equal(2, aktivity.Length);
+                Assert.Equal(DateTime.Now.Date, aktivity[0].Datum.Date);
+                Assert.Single(AktivitaControl.NajdiAktivitu(pripad, 2));
+                Assert.Empty(AktivitaControl.NajdiAktivitu(jiny, 0));
+
+                int id = aktivity[0].AktivitaID;
+                Pomoc.Radek(okno, "aktivityListView", id);
+                Dialogy.Obsluz(() => Pomoc.Zavolej(okno, "upravitAktivituButton_Click", null, EventArgs.Empty), Dialog(4, "nabídka odeslána"));
+                Assert.Equal(new[] { "Nabídka", "Schůzka" }, Pomoc.Texty(okno, "aktivityListView", 2));
+
+                Aktivita upravena = AktivitaControl.NajdiAktivitu(id);
+                Assert.Equal(4, upravena.Typ.TypID);
+                Assert.Equal("nabídka odeslána", upravena.Poznamka);
+                Assert.Equal(aktivity[0].Datum, upravena.Datum);
+                Assert.Null(AktivitaControl.NajdiAktivitu(-1));
             }
 
-            Aktivita[] aktivity = AktivitaControl.NajdiAktivitu(pripad, 0);
-            Assert.Equal(2, aktivity.Length);
-            Assert.Equal(new[] { "Telefonát", "Schůzka" }, Array.ConvertAll(aktivity, a => a.Typ.Nazev));
-            Assert.Equal(DateTime.Now.Date, aktivity[0].Datum.Date);
-            Assert.Single(AktivitaControl.NajdiAktivitu(pripad, 2));
-            Assert.Empty(AktivitaControl.NajdiAktivitu(jiny, 0));
+            using (AktivityWindow okno = new AktivityWindow(jiny))
+                Assert.False(Pomoc.Prvek<ListView>(okno, "aktivityListView").Enabled);
 
-            int id = aktivity[0].AktivitaID;
-            DateTime datum = aktivity[0].Datum;
-            AktivitaControl.UlozAktivitu(Dialog(AktivitaControl.NajdiAktivitu(id), 4, "nabídka odeslána"));
-
-            Aktivita upravena = AktivitaControl.NajdiAktivitu(id);
-            Assert.Equal(4, upravena.Typ.TypID);
-            Assert.Equal("Nabídka", upravena.Typ.Nazev);
-            Assert.Equal("nabídka odeslána", upravena.Poznamka);
-            Assert.Equal(datum, upravena.Datum);
-            Assert.Null(AktivitaControl.NajdiAktivitu(-1));
+            string soubor = System.IO.Path.GetTempFileName();
+            InputOutputControl.UlozXML(soubor, Database.AktivitaNajdiXML(pripad));
+            System.Data.DataSet ds = new System.Data.DataSet();
+            ds.ReadXml(soubor);
+            Assert.Equal(2, ds.Tables["Aktivity"].Rows.Count);
+            System.IO.File.Delete(soubor);
         }
 
         [Fact]

@@ -77,22 +77,33 @@ namespace CrmSystems.Tests
         }
 
         [Fact]
-        public void FiltersByEmployeeStateAndCustomer()
+        public void MainWindowFiltersByEmployeeStateAndCustomer()
         {
             Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Filtr"), 0);
             int cekajici = PridejPripad(1, zak, 2);
             int vyhrany = PridejPripad(1, zak, 4);
 
-            ObchodniPripad[] vsechny = ObchodniPripadControl.NajdiObchodniPripad(0, 0, zak.ZakaznikID);
-            Assert.Equal(2, vsechny.Length);
-            // Newest first.
-            Assert.Equal(vyhrany, vsechny[0].ObchodniPripadID);
+            using (CrmSystems okno = new CrmSystems(ZamestnanecControl.Prihlaseni("admin", "admin")))
+            {
+                okno.Show();
+                Pomoc.Prvek<CheckBox>(okno, "allUsersCheckBox").Checked = true;
+                Assert.True(Pomoc.Prvek<ComboBox>(okno, "filtrovaniZamestnanecComboBox").Visible);
+                Pomoc.Vyber<Zamestnanec>(okno, "filtrovaniZamestnanecComboBox", z => z.ZamestnanecID == 0);
+                Pomoc.Vyber<Zakaznik>(okno, "filtrovaniZakaznikComboBox", z => z.ZakaznikID == zak.ZakaznikID);
+                // Newest first.
+                Assert.Equal(new[] { vyhrany.ToString(), cekajici.ToString() }, Pomoc.Texty(okno, "obchodniPripadyListView", 0));
 
-            ObchodniPripad[] vyhrane = ObchodniPripadControl.NajdiObchodniPripad(1, 4, zak.ZakaznikID);
-            Assert.Single(vyhrane);
-            Assert.Equal(vyhrany, vyhrane[0].ObchodniPripadID);
+                Pomoc.Vyber<Stav>(okno, "filtrovaniStavComboBox", s => s.StavID == 4);
+                Assert.Equal(new[] { vyhrany.ToString() }, Pomoc.Texty(okno, "obchodniPripadyListView", 0));
+                Assert.Equal(new[] { "uzavřen - vyhrán" }, Pomoc.Texty(okno, "obchodniPripadyListView", 4));
+
+                Pomoc.Vyber<Stav>(okno, "filtrovaniStavComboBox", s => s.StavID == 3);
+                Assert.False(Pomoc.Prvek<ListView>(okno, "obchodniPripadyListView").Enabled);
+
+                Pomoc.Zavolej(okno, "vsechnyButton_Click", null, EventArgs.Empty);
+                Assert.Contains(cekajici.ToString(), Pomoc.Texty(okno, "obchodniPripadyListView", 0));
+            }
             Assert.Empty(ObchodniPripadControl.NajdiObchodniPripad(999, 0, zak.ZakaznikID));
-            Assert.Equal(0f, vyhrane[0].Hodnota);
         }
 
         [Fact]
