@@ -135,12 +135,6 @@ static class Sql
         var results = new List<Result>();
         foreach (string statement in Split(Translate(sql, database)))
         {
-            // Session options (SET ...) have no meaning for SQLite.
-            if (Regex.IsMatch(statement, @"^\s*SET\s", RegexOptions.IgnoreCase))
-            {
-                results.Add(new Result());
-                continue;
-            }
             using var cmd = db.CreateCommand();
             cmd.CommandText = statement;
             foreach (Match m in Regex.Matches(statement, @"@\w+"))

@@ -317,9 +317,8 @@ class TdsSession
             int type = Byte();
             switch (type)
             {
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF:
+                case 0xE7:
                 {
-                    bool unicode = type == 0xE7 || type == 0xEF;
                     int max = UInt16();
                     p += 5;
                     byte[] data;
@@ -338,32 +337,16 @@ class TdsSession
                         if (n == 0xFFFF) return null;
                         data = Take(n);
                     }
-                    return unicode ? Encoding.Unicode.GetString(data) : Encoding.Latin1.GetString(data);
+                    return Encoding.Unicode.GetString(data);
                 }
-                case 0x63: case 0x23:
+                case 0x63:
                 {
                     Int32();
                     p += 5;
                     int n = Int32();
                     if (n < 0) return null;
                     byte[] data = Take(n);
-                    return type == 0x63 ? Encoding.Unicode.GetString(data) : Encoding.Latin1.GetString(data);
-                }
-                case 0x26: case 0x68:
-                {
-                    Byte();
-                    int n = Byte();
-                    if (n == 0) return null;
-                    byte[] data = Take(n);
-                    return n == 1 ? data[0] : n == 2 ? BitConverter.ToInt16(data) : n == 4 ? BitConverter.ToInt32(data) : (object)BitConverter.ToInt64(data);
-                }
-                case 0x6D:
-                {
-                    Byte();
-                    int n = Byte();
-                    if (n == 0) return null;
-                    byte[] data = Take(n);
-                    return n == 4 ? BitConverter.ToSingle(data) : (object)BitConverter.ToDouble(data);
+                    return Encoding.Unicode.GetString(data);
                 }
                 default:
                     throw new InvalidDataException($"Unsupported RPC parameter type 0x{type:X2}.");

@@ -5,19 +5,6 @@ namespace CrmSystems.Tests
 {
     public class MainWindowTests
     {
-        static Zamestnanec Uzivatel(int role)
-        {
-            Zamestnanec z = new Zamestnanec();
-            z.Login = Pomoc.Jmeno("role" + role);
-            z.Password = ZamestnanecControl.HashMD5("heslo123");
-            z.Jmeno = "Jan";
-            z.Prijmeni = "Novák";
-            z.Email = "jan@firma.example";
-            z.RoleID = role;
-            ZamestnanecControl.PridejZamestnance(z);
-            return ZamestnanecControl.Prihlaseni(z.Login, "heslo123");
-        }
-
         static bool Menu(Form f, string nazev)
         {
             return Pomoc.Prvek<ToolStripMenuItem>(f, nazev).Available;
@@ -33,7 +20,7 @@ namespace CrmSystems.Tests
                 Assert.True(Menu(admin, "uživateléToolStripMenuItem"));
                 Assert.True(Menu(admin, "zálohováníToolStripMenuItem"));
             }
-            using (CrmSystems manager = new CrmSystems(Uzivatel(2)))
+            using (CrmSystems manager = new CrmSystems(Pomoc.NovyZamestnanec(2, "heslo123")))
             {
                 Assert.Equal("Manager", Pomoc.Prvek<Label>(manager, "roleLabel").Text);
                 Assert.False(Menu(manager, "uživateléToolStripMenuItem"));
@@ -41,7 +28,7 @@ namespace CrmSystems.Tests
                 Assert.True(Menu(manager, "reportyToolStripMenuItem"));
                 Assert.True(Menu(manager, "produktyToolStripMenuItem"));
             }
-            using (CrmSystems obchodnik = new CrmSystems(Uzivatel(3)))
+            using (CrmSystems obchodnik = new CrmSystems(Pomoc.NovyZamestnanec(3, "heslo123")))
             {
                 Assert.Equal("Obchodník", Pomoc.Prvek<Label>(obchodnik, "roleLabel").Text);
                 Assert.True(Menu(obchodnik, "zákazníciToolStripMenuItem"));

@@ -8,16 +8,6 @@ namespace CrmSystems.Tests
 {
     public class ObchodniPripadTests
     {
-        static Produkt NovyProdukt(string nazev, float cena)
-        {
-            Produkt p = new Produkt();
-            p.Nazev = nazev;
-            p.Cena = cena;
-            p.DodaniDny = 3;
-            ProduktControl.PridejProdukt(p);
-            return ProduktControl.NajdiProdukty(nazev)[0];
-        }
-
         // Adds a case through the dialog as the main window's "Přidat" does.
         static int PridejPripad(int zamestnanec, Zakaznik zakaznik, int stav, params object[] produktyAMnozstvi)
         {
@@ -45,8 +35,8 @@ namespace CrmSystems.Tests
         public void CaseWithProductsIsAddedListedAndValued()
         {
             Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Pripad"), 0);
-            Produkt a = NovyProdukt(Pomoc.Jmeno("A"), 150);
-            Produkt b = NovyProdukt(Pomoc.Jmeno("B"), 99.5f);
+            Produkt a = Pomoc.NovyProdukt(150);
+            Produkt b = Pomoc.NovyProdukt(99.5f);
 
             // The same product added twice raises its quantity: 2 x 150 + 1 x 99.5.
             int id = PridejPripad(1, zak, 2, a, 1, b, 1, a, 1);

@@ -9,7 +9,7 @@ using Xunit;
 namespace CrmSystems.Tests
 {
     /// <summary>
-    /// Helpers: unique names for test data, a customer (at the first sample address unless told), a business case, and access to
+    /// Helpers: unique names for test data, an employee, a product, a customer (at the first sample address unless told), a business case, and access to
     /// the private controls of a form, which is shown and closed as a user would.
     /// </summary>
     static class Pomoc
@@ -33,6 +33,29 @@ namespace CrmSystems.Tests
             zak.KodCObce = kodCObce;
             ZakaznikControl.PridejZakaznika(zak);
             return ZakaznikControl.NajdiZakaznika(nazev, "", "", "")[0];
+        }
+
+        public static Zamestnanec NovyZamestnanec(int role, string heslo)
+        {
+            Zamestnanec z = new Zamestnanec();
+            z.Login = Jmeno("uzivatel");
+            z.Password = ZamestnanecControl.HashMD5(heslo);
+            z.Jmeno = "Jan";
+            z.Prijmeni = "Novák";
+            z.Email = "jan@firma.example";
+            z.RoleID = role;
+            ZamestnanecControl.PridejZamestnance(z);
+            return ZamestnanecControl.Prihlaseni(z.Login, heslo);
+        }
+
+        public static Produkt NovyProdukt(float cena)
+        {
+            Produkt p = new Produkt();
+            p.Nazev = Jmeno("Produkt");
+            p.Cena = cena;
+            p.DodaniDny = 3;
+            ProduktControl.PridejProdukt(p);
+            return ProduktControl.NajdiProdukty(p.Nazev)[0];
         }
 
         public static int NovyPripad(int zamestnanec, Zakaznik zakaznik, int stav, params ProduktPrilezitost[] produkty)

@@ -8,34 +8,12 @@ namespace CrmSystems.Tests
 {
     public class ReportTests
     {
-        static Produkt NovyProdukt(float cena)
-        {
-            Produkt p = new Produkt();
-            p.Nazev = Pomoc.Jmeno("Prodej");
-            p.Cena = cena;
-            p.DodaniDny = 1;
-            ProduktControl.PridejProdukt(p);
-            return ProduktControl.NajdiProdukty(p.Nazev)[0];
-        }
-
         static ProduktPrilezitost Kusy(Produkt p, int mnozstvi)
         {
             ProduktPrilezitost pp = new ProduktPrilezitost();
             pp.Produkt = p;
             pp.Mnozstvi = mnozstvi;
             return pp;
-        }
-
-        static int Obchodnik()
-        {
-            Zamestnanec z = new Zamestnanec();
-            z.Login = Pomoc.Jmeno("obch");
-            z.Password = ZamestnanecControl.HashMD5("heslo123");
-            z.Jmeno = "Ota";
-            z.Prijmeni = "Rychlý";
-            z.RoleID = 3;
-            ZamestnanecControl.PridejZamestnance(z);
-            return ZamestnanecControl.NajdiZamestnance(z.Login, "")[0].ZamestnanecID;
         }
 
         static string[] Report(FceReportingWindow okno, int zamestnanec)
@@ -51,7 +29,7 @@ namespace CrmSystems.Tests
         public void CasesAreCountedPerStateForOneEmployeeOrAll()
         {
             Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Report"), 0);
-            int prvni = Obchodnik(), druhy = Obchodnik();
+            int prvni = Pomoc.NovyZamestnanec(3, "heslo123").ZamestnanecID, druhy = Pomoc.NovyZamestnanec(3, "heslo123").ZamestnanecID;
             foreach (int stav in new[] { 2, 2, 4 })
                 Pomoc.NovyPripad(prvni, zak, stav);
             Pomoc.NovyPripad(druhy, zak, 1);
@@ -92,7 +70,7 @@ namespace CrmSystems.Tests
         {
             Zakaznik praha = Pomoc.NovyZakaznik(Pomoc.Jmeno("Praha"), 0);
             Zakaznik brno = Pomoc.NovyZakaznik(Pomoc.Jmeno("Brno"), 0, 60200, 411752);
-            Produkt p1 = NovyProdukt(100), p2 = NovyProdukt(30.5f);
+            Produkt p1 = Pomoc.NovyProdukt(100), p2 = Pomoc.NovyProdukt(30.5f);
             Pomoc.NovyPripad(1, praha, 4, Kusy(p1, 2), Kusy(p2, 1));
             Pomoc.NovyPripad(1, brno, 3, Kusy(p1, 1));
             Pomoc.NovyPripad(1, brno, 2, Kusy(p1, 5));

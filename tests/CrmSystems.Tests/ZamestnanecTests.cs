@@ -92,15 +92,9 @@ namespace CrmSystems.Tests
         [Fact]
         public void OwnPasswordChangeNeedsTheOldPassword()
         {
-            Zamestnanec z = new Zamestnanec();
-            z.Login = Pomoc.Jmeno("heslo");
-            z.Password = ZamestnanecControl.HashMD5("stare11");
-            z.Jmeno = "Petr";
-            z.Prijmeni = "Malý";
-            z.RoleID = 3;
-            ZamestnanecControl.PridejZamestnance(z);
+            Zamestnanec z = Pomoc.NovyZamestnanec(3, "stare11");
 
-            using (CrmSystems okno = new CrmSystems(ZamestnanecControl.Prihlaseni(z.Login, "stare11")))
+            using (CrmSystems okno = new CrmSystems(z))
             {
                 okno.Show();
                 var zpravy = Dialogy.Obsluz(() => Pomoc.Zavolej(okno, "změnitHesloToolStripMenuItem_Click", null, EventArgs.Empty),
