@@ -12,4 +12,5 @@ server=$!
 trap 'kill $server 2>/dev/null' EXIT
 for i in $(seq 50); do grep -q "stand-in:" run/sqlserver.log && break; sleep 0.2; done
 export PATH="$PWD/stubs/mail:$PATH" CRM_MAIL_FILE="$PWD/run/mail.txt" MONO_IOMAP=all
-mono bin/Debug/net48/CrmSystems.exe
+run=""; [ -n "${DISPLAY:-}" ] || run="xvfb-run -a"
+$run mono bin/Debug/net48/CrmSystems.exe

@@ -114,6 +114,7 @@ class TdsSession
             packetSize = requested;
 
         db = Sql.Open(Program.DatabasePath);
+        Console.WriteLine($"login to database {database} answered");
 
         var w = new Writer();
         w.EnvChange(1, database, "master");
