@@ -194,10 +194,7 @@ static class Sql
             if (v == null) continue;
             object x = Convert(v, c.Kind);
             if (x == null)
-            {
-                c.Kind = Kind.String;
                 return Type(rows, i, name, "TEXT");
-            }
             converted[r] = x;
         }
         for (int r = 0; r < rows.Count; r++)

@@ -46,7 +46,6 @@ class TdsSession
     {
         var body = new MemoryStream();
         byte[] header = new byte[8];
-        type = 0;
         while (true)
         {
             stream.ReadExactly(header, 0, 8);
