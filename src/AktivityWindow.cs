@@ -55,6 +55,7 @@ namespace CrmSystems
             {
                 InputOutputControl.UlozXML(dialog.FileName, ds);
             }
+            dialog.Dispose();
         }
 
         private void pridatAktivituButton_Click(object sender, EventArgs e)

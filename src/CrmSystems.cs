@@ -1069,6 +1069,7 @@ namespace CrmSystems
             {
                 InputOutputControl.UlozXML(file.FileName, xml);
             }
+            file.Dispose();
         }
 
         private void pridatObchodniPripadButton_Click(object sender, EventArgs e)
@@ -1188,6 +1189,7 @@ namespace CrmSystems
                 InputOutputControl.UlozXML(file.FileName, xml);
                 MessageBox.Show("Záloha vytvořena!", "Zálohování", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+            file.Dispose();
         }
 
         private void filtrovaniZakaznikComboBox_SelectionChangeCommitted(object sender, EventArgs e)

@@ -688,7 +688,7 @@ namespace CrmSystems
             {
                 sc.CommandText =
                     @"INSERT INTO Prilezitosti (Datum_vlozeni,Datum_podpisu,Poznamka,ID_zamestnanec,ID_stav,ID_zakaznik) VALUES ('" +
-                    string.Format("{0:M.d.yyyy HH:mm:ss}", obchPripad.DatumVlozeni).ToString() + "', null, " +
+                    string.Format("{0:yyyyMMdd HH:mm:ss}", obchPripad.DatumVlozeni).ToString() + "', null, " +
                     "@poznamka, " +
                     obchPripad.ZamestnanecID + ", " +
                     obchPripad.StavID + ", " +
@@ -700,8 +700,8 @@ namespace CrmSystems
             {
                 sc.CommandText =
                     @"INSERT INTO Prilezitosti (Datum_vlozeni,Datum_podpisu,Poznamka,ID_zamestnanec,ID_stav,ID_zakaznik) VALUES ('" +
-                    string.Format("{0:M.d.yyyy HH:mm:ss}", obchPripad.DatumVlozeni).ToString() + "', '" +
-                    string.Format("{0:M.d.yyyy HH:mm:ss}", obchPripad.DatumPodpisu).ToString() + "', " +
+                    string.Format("{0:yyyyMMdd HH:mm:ss}", obchPripad.DatumVlozeni).ToString() + "', '" +
+                    string.Format("{0:yyyyMMdd HH:mm:ss}", obchPripad.DatumPodpisu).ToString() + "', " +
                     "@poznamka, " +
                     obchPripad.ZamestnanecID + ", " +
                     obchPripad.StavID + ", " +
@@ -735,7 +735,7 @@ namespace CrmSystems
             {
                 sc.CommandText =
                     @"UPDATE Prilezitosti SET " +
-                    "Datum_podpisu='" + string.Format("{0:M.d.yyyy HH:mm:ss}", obchPripad.DatumPodpisu).ToString() + "', " +
+                    "Datum_podpisu='" + string.Format("{0:yyyyMMdd HH:mm:ss}", obchPripad.DatumPodpisu).ToString() + "', " +
                     "Poznamka=@poznamka, " +
                     "ID_stav=" + obchPripad.StavID + ", " +
                     "ID_zakaznik=" + obchPripad.ZakaznikID +
@@ -859,7 +859,7 @@ namespace CrmSystems
             SqlCommand sc = new SqlCommand("", sql.GetSpojeni());
             sc.CommandText =
                     @"INSERT INTO Aktivity (Datum,Poznamka,ID_prilezitost,ID_typ) VALUES ('" +
-                    string.Format("{0:M.d.yyyy HH:mm:ss}", aktivita.Datum).ToString() + "', " +
+                    string.Format("{0:yyyyMMdd HH:mm:ss}", aktivita.Datum).ToString() + "', " +
                     "@poznamka, " +
                     aktivita.ObchodniPripadID + ", " +
                     aktivita.Typ.TypID + ")";
@@ -889,7 +889,7 @@ namespace CrmSystems
             sql.Otevri();
             SqlDataAdapter adapter = new SqlDataAdapter();
             adapter.SelectCommand = new SqlCommand(@"SELECT ID_upominka,Datum,Predmet,ID_zamestnanec FROM Upominky
-                                                        WHERE Datum >= '" + string.Format("{0:M.d.yyyy HH:mm:ss}", denOd).ToString() + "' AND Datum <= '" + string.Format("{0:M.d.yyyy HH:mm:ss}", denDo).ToString() + "' AND ID_zamestnanec =" + zamestnanec, sql.GetSpojeni());
+                                                        WHERE Datum >= '" + string.Format("{0:yyyyMMdd HH:mm:ss}", denOd).ToString() + "' AND Datum <= '" + string.Format("{0:yyyyMMdd HH:mm:ss}", denDo).ToString() + "' AND ID_zamestnanec =" + zamestnanec, sql.GetSpojeni());
             DataSet ds = new DataSet();
             adapter.Fill(ds, "Upominky");
             sql.Zavri();
@@ -916,7 +916,7 @@ namespace CrmSystems
             SqlCommand sc = new SqlCommand("", sql.GetSpojeni());
             sc.CommandText =
                     @"INSERT INTO Upominky (Datum,Predmet,ID_zamestnanec) VALUES ('" +
-                    string.Format("{0:M.d.yyyy HH:mm:ss}", upominka.Datum).ToString() + "', " +
+                    string.Format("{0:yyyyMMdd HH:mm:ss}", upominka.Datum).ToString() + "', " +
                     "@predmet, " + 
                     upominka.ZamestnanecID + ")";
             sc.Parameters.AddWithValue("@predmet", Hodnota(upominka.Predmet));
@@ -931,7 +931,7 @@ namespace CrmSystems
             SqlCommand sc = new SqlCommand("", sql.GetSpojeni());
             sc.CommandText =
                     @"UPDATE Upominky SET " +
-                    "Datum='" + string.Format("{0:M.d.yyyy HH:mm:ss}", upominka.Datum).ToString() + "', " +
+                    "Datum='" + string.Format("{0:yyyyMMdd HH:mm:ss}", upominka.Datum).ToString() + "', " +
                     "Predmet=@predmet" +
                     " WHERE ID_upominka = " + upominka.UpominkaID;
             sc.Parameters.AddWithValue("@predmet", Hodnota(upominka.Predmet));

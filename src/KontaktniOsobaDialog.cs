@@ -418,7 +418,7 @@ namespace CrmSystems
             // prijmeniTextBox
             // 
             this.prijmeniTextBox.Location = new System.Drawing.Point(64, 45);
-            this.prijmeniTextBox.MaxLength = 8;
+            this.prijmeniTextBox.MaxLength = 50;
             this.prijmeniTextBox.Name = "prijmeniTextBox";
             this.prijmeniTextBox.Size = new System.Drawing.Size(130, 20);
             this.prijmeniTextBox.TabIndex = 3;

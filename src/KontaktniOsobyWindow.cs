@@ -201,6 +201,7 @@ namespace CrmSystems
                 // Nothing is saved if the user cancels the file dialog.
                 InputOutputControl.UlozXML(saveDial.FileName, kontOsoby);
             }
+            saveDial.Dispose();
         }
 
         /// <summary>

@@ -216,11 +216,12 @@ namespace CrmSystems
             if (DialogResult == DialogResult.OK)
             {                
                 // A new case starts with the 1900 no-signature marker so the state rules below can
-                // tell it has never been signed.
+                // tell it has never been signed, and is stamped with its insert date.
                 if (obchPripad == null)
                 {
                     obchPripad = new ObchodniPripad();
                     obchPripad.DatumPodpisu = new DateTime(1900, 1, 1);
+                    obchPripad.DatumVlozeni = DateTime.Now;
                 }
 
                 if (zakaznikComboBox.SelectedItem != null)
@@ -234,8 +235,6 @@ namespace CrmSystems
                 }
 
                 obchPripad.Poznamka = poznamkaTextBox.Text;
-                // The insert date is reset to now on every OK, for edits as well as new cases.
-                obchPripad.DatumVlozeni = DateTime.Now;
 
                 // States 1 and 2 clear the signing date back to the 1900 marker.
                 if (obchPripad.StavID == 1) // stornován
@@ -267,12 +266,12 @@ namespace CrmSystems
             }
 
             int mnozstvi;
-            // A failed parse leaves zero, so empty or non-numeric text is caught by the zero check
-            // below.
+            // A failed parse leaves zero, so empty or non-numeric text is caught by the check below,
+            // which also refuses a negative quantity.
             int.TryParse(mnozstviTextBox.Text, out mnozstvi);
 
             // Zkontroluj, jestli nebyl zadán některý text atd.
-            if (mnozstvi == 0)
+            if (mnozstvi <= 0)
             {
                 MessageBox.Show("Špatně zadané množství produktu.", "CRM - obchodní případ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 mnozstviTextBox.Focus();

@@ -121,6 +121,7 @@ namespace CrmSystems
             {
                 InputOutputControl.UlozXML(saveDialog.FileName, data);
             }
+            saveDialog.Dispose();
         }
         private void pridatProduktButton_Click(object sender, EventArgs e)
         {
@@ -135,6 +136,7 @@ namespace CrmSystems
                     return;
             }
             ProduktControl.PridejProdukt(produkt);
+            filtrovani = false;
             produktyPrekresli(ProduktControl.NajdiVsechnyProdukty());
         }
         private void upravitProduktButton_Click(object sender, EventArgs e)
@@ -157,6 +159,7 @@ namespace CrmSystems
                 {
                     // Saved and redrawn only on OK. The redraw shows all products.
                     ProduktControl.UlozProdukt(produktForm.produkt);
+                    filtrovani = false;
                     produktyPrekresli(ProduktControl.NajdiVsechnyProdukty());
                 }
             }

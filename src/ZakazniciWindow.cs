@@ -190,6 +190,7 @@ namespace CrmSystems
             {
                 InputOutputControl.UlozXML(sfd.FileName, ds);
             }
+            sfd.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -211,6 +211,7 @@ namespace CrmSystems
             {
                 InputOutputControl.UlozXML(sfd.FileName, ds);
             }
+            sfd.Dispose();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace CrmSystems
         {
             using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
             {
-                byte[] data = System.Text.Encoding.ASCII.GetBytes(heslo);
+                byte[] data = System.Text.Encoding.UTF8.GetBytes(heslo);
                 data = md5.ComputeHash(data);
                 String hash = "";
                 for (int i = 0; i < data.Length; i++)

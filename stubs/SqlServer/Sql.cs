@@ -51,9 +51,9 @@ static class Sql
         }
     }
 
-    // T-SQL to SQLite: '+' joins strings, N'..' literals, month-first date literals stored as
-    // ISO text, SCOPE_IDENTITY() after an INSERT, INFORMATION_SCHEMA.Tables, IDENTITY keys and
-    // case-insensitive NVARCHAR columns.
+    // T-SQL to SQLite: '+' joins strings, N'..' literals, unseparated date literals ('yyyyMMdd
+    // HH:mm:ss') stored as ISO text, SCOPE_IDENTITY() after an INSERT, INFORMATION_SCHEMA.Tables,
+    // IDENTITY keys and case-insensitive NVARCHAR columns.
     public static string Translate(string sql, string database)
     {
         var sb = new StringBuilder();
@@ -105,11 +105,11 @@ static class Sql
 
     static string DateLiteral(string text)
     {
-        Match m = Regex.Match(text, @"^(\d{1,2})\.(\d{1,2})\.(\d{4}) (\d{1,2}):(\d{2}):(\d{2})$");
+        Match m = Regex.Match(text, @"^(\d{4})(\d{2})(\d{2}) (\d{1,2}):(\d{2}):(\d{2})$");
         if (!m.Success)
             return text;
         int[] v = Enumerable.Range(1, 6).Select(k => int.Parse(m.Groups[k].Value)).ToArray();
-        return $"{v[2]:0000}-{v[0]:00}-{v[1]:00} {v[3]:00}:{v[4]:00}:{v[5]:00}";
+        return $"{v[0]:0000}-{v[1]:00}-{v[2]:00} {v[3]:00}:{v[4]:00}:{v[5]:00}";
     }
 
     // Statements of a batch, split at semicolons outside literals and brackets.

@@ -67,6 +67,20 @@ namespace CrmSystems.Tests
         }
 
         [Fact]
+        public void NegativeQuantityIsRefused()
+        {
+            Produkt p = Pomoc.NovyProdukt(10);
+            using (ObchodniPripadDialog dlg = new ObchodniPripadDialog())
+            {
+                dlg.Show();
+                Pomoc.Vyber<Produkt>(dlg, "produktComboBox", x => x.ProduktID == p.ProduktID);
+                Pomoc.Prvek<TextBox>(dlg, "mnozstviTextBox").Text = "-3";
+                Assert.Equal(new[] { "CRM - obchodní případ" }, Dialogy.Obsluz(() => Pomoc.Zavolej(dlg, "pridatProduktButton_Click", null, EventArgs.Empty)));
+                Assert.Empty(dlg.produkty);
+            }
+        }
+
+        [Fact]
         public void MainWindowFiltersByEmployeeStateAndCustomer()
         {
             Zakaznik zak = Pomoc.NovyZakaznik(Pomoc.Jmeno("Filtr"), 0);
@@ -125,7 +139,10 @@ namespace CrmSystems.Tests
                 Pomoc.Vyber<Zakaznik>(dlg, "zakaznikComboBox", z => z.ZakaznikID == zakaznik.ZakaznikID);
                 Pomoc.Vyber<Stav>(dlg, "stavComboBox", s => s.StavID == stav);
                 Pomoc.Prvek<TextBox>(dlg, "poznamkaTextBox").Text = poznamka;
+                DateTime vlozeno = dlg.obchPripad.DatumVlozeni;
                 Pomoc.Zavri(dlg, DialogResult.OK);
+                // Editing keeps the insert date.
+                Assert.Equal(vlozeno, dlg.obchPripad.DatumVlozeni);
                 ObchodniPripadControl.UlozObchodniPripad(dlg.obchPripad);
             }
         }

@@ -101,6 +101,18 @@ namespace CrmSystems.Tests
         }
 
         /// <summary>
+        /// Types the text into an empty text box key by key, as a user does, so that its limits apply.
+        /// </summary>
+        public static void Pis(Form form, string pole, string text)
+        {
+            Control box = Prvek<Control>(form, pole);
+            box.Text = "";
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char znak in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)znak, IntPtr.Zero) });
+        }
+
+        /// <summary>
         /// Picks the item that fits in a combo box and commits the choice as a user does.
         /// </summary>
         public static void Vyber<T>(Form form, string pole, Func<T, bool> podminka)

@@ -92,7 +92,7 @@ namespace CrmSystems.Tests
                 Dialogy.Obsluz(() => Pomoc.Zavolej(okno, "pridatKontaktButton_Click", null, EventArgs.Empty), f =>
                 {
                     Pomoc.Napis(f, "jmenoTextBox", "Karel");
-                    Pomoc.Napis(f, "prijmeniTextBox", "Veselý");
+                    Pomoc.Pis(f, "prijmeniTextBox", "Veselý-Novotný");
                     Pomoc.Napis(f, "poziceTextBox", "nákupčí");
                     Pomoc.Napis(f, "emailTextBox", "karel@kontakt.example");
                     Adresa(f, 132, 3807, 554821, 413721, 70200);
@@ -100,7 +100,7 @@ namespace CrmSystems.Tests
                 });
                 KontaktniOsobaAdresa osoba = KontaktniOsobaControl.NajdiKontaktniOsobu("Vese", zak.ZakaznikID)[0];
                 Assert.Equal("Moravská Ostrava", osoba.NazCObce);
-                Assert.Equal(new[] { "Veselý" }, Pomoc.Texty(okno, "kontaktniOsobyListView", 2));
+                Assert.Equal(new[] { "Veselý-Novotný" }, Pomoc.Texty(okno, "kontaktniOsobyListView", 2));
 
                 Pomoc.Radek(okno, "kontaktniOsobyListView", osoba.KontaktniOsobaID);
                 Dialogy.Obsluz(() => Pomoc.Zavolej(okno, "upravitKontaktButton_Click", null, EventArgs.Empty), f =>

@@ -103,12 +103,14 @@ namespace CrmSystems.Tests
                 Assert.NotNull(ZamestnanecControl.Prihlaseni(z.Login, "stare11"));
 
                 zpravy = Dialogy.Obsluz(() => Pomoc.Zavolej(okno, "změnitHesloToolStripMenuItem_Click", null, EventArgs.Empty),
-                    f => Heslo(f, "stare11", "nove123", "nove123"));
+                    f => Heslo(f, "stare11", "nové123", "nové123"));
                 Assert.Empty(zpravy);
             }
 
             Assert.Null(ZamestnanecControl.Prihlaseni(z.Login, "stare11"));
-            Assert.NotNull(ZamestnanecControl.Prihlaseni(z.Login, "nove123"));
+            Assert.NotNull(ZamestnanecControl.Prihlaseni(z.Login, "nové123"));
+            // Another letter with a diacritic in its place is another password.
+            Assert.Null(ZamestnanecControl.Prihlaseni(z.Login, "nová123"));
         }
 
         [Fact]
