@@ -672,7 +672,9 @@ namespace CrmSystems
         {
             sql.Otevri();
             SqlCommand sc = new SqlCommand("", sql.GetSpojeni());
-            sc.CommandText = "SELECT sum(cena * mnozstvi)\r\n                                FROM Produkty_prilezitosti JOIN Produkty ON Produkty_prilezitosti.ID_produkt=Produkty.ID_produkt\r\n                                WHERE Produkty_prilezitosti.ID_prilezitost =" + IDcko;
+            sc.CommandText = @"SELECT sum(cena * mnozstvi)
+                                FROM Produkty_prilezitosti JOIN Produkty ON Produkty_prilezitosti.ID_produkt=Produkty.ID_produkt
+                                WHERE Produkty_prilezitosti.ID_prilezitost =" + IDcko;
             float cena;
             float.TryParse(sc.ExecuteScalar().ToString(), out cena);
             sql.Zavri();
