@@ -23,7 +23,7 @@ namespace CrmSystems
                 Zamestnanec z = null;
                 // Marks that the login dialog was closed without OK, so no bad-credentials message
                 // is shown then.
-                bool puvodniStisk = false;
+                bool prihlaseniZruseno = false;
                 using (LoginWindow lw = new LoginWindow())
                     if (lw.ShowDialog() == DialogResult.OK)
                     {
@@ -31,7 +31,7 @@ namespace CrmSystems
                         z = ZamestnanecControl.Prihlaseni(lw.jmeno, lw.heslo);
                     }
                     else
-                        puvodniStisk = true;
+                        prihlaseniZruseno = true;
 
                 // The main window opens only after a successful login and receives the employee,
                 // whose rights it uses.
@@ -42,7 +42,7 @@ namespace CrmSystems
                 }
 
                 // The error is shown only when login was attempted and failed.
-                if (z == null && puvodniStisk == false)
+                if (z == null && prihlaseniZruseno == false)
                     MessageBox.Show("Špatné přihlašovací údaje k systému!", "Přihlášení se nezdařilo", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
