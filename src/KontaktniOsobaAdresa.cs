@@ -9,7 +9,7 @@ namespace CrmSystems
     /// </summary>
     class KontaktniOsobaAdresa : KontaktniOsoba
     {
-        #region Part I : Vazby
+        #region Vazby
         /// <summary>
         /// Ulice.
         /// </summary>
@@ -56,7 +56,7 @@ namespace CrmSystems
         private string nazKraje;
         #endregion
 
-        #region Part II : Atributy
+        #region Atributy
         // Ulice.
         /// <summary>
         /// Atribut udchazejici k promene s nazvem Ulice.

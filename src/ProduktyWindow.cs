@@ -11,7 +11,7 @@ namespace CrmSystems
     /// </summary>
     public class ProduktyWindow : Form
     {
-        #region Part I : Vazby
+        #region Vazby
 
         private ListView ProduktyListView;
         private ColumnHeader idColumnHeader;
@@ -35,10 +35,10 @@ namespace CrmSystems
         private System.ComponentModel.IContainer components = null;
 
         #endregion
-        #region Part II : Form methods
+        #region Form methods
 
         /// <summary>
-        /// Comstructor of class ProduktyWindow
+        /// Constructor of class ProduktyWindow
         /// </summary>
         public ProduktyWindow()
         {
@@ -165,7 +165,7 @@ namespace CrmSystems
             }
         }
         #endregion
-        #region Part III : Designer
+        #region Designer
 
         protected override void Dispose(bool disposing)
         {
