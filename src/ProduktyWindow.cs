@@ -136,8 +136,7 @@ namespace CrmSystems
                     return;
             }
             ProduktControl.PridejProdukt(produkt);
-            filtrovani = false;
-            produktyPrekresli(ProduktControl.NajdiVsechnyProdukty());
+            vsechnyButton_Click(sender, e);
         }
         private void upravitProduktButton_Click(object sender, EventArgs e)
         {
@@ -159,8 +158,7 @@ namespace CrmSystems
                 {
                     // Saved and redrawn only on OK. The redraw shows all products.
                     ProduktControl.UlozProdukt(produktForm.produkt);
-                    filtrovani = false;
-                    produktyPrekresli(ProduktControl.NajdiVsechnyProdukty());
+                    vsechnyButton_Click(sender, e);
                 }
             }
         }
